@@ -85,12 +85,12 @@ public class ConcordeShip : MonoBehaviour
         if (transform.position.x < -12) RemoveObject();
         if (!(GetComponent<ActiveInfo>().Inactive) && (counter) > fireRate && bAttack && !(bFire)) //fire the bullet on fire rate, allow it to fire only if not already fired
         {
+            bFire = true;
             if (Ship == 1) FireBullets();
             if (Ship == 2) FireBullets2();
             // Ship 3 fires from a coroutine that waits a second between volleys. bFire stays true
             // until it finishes, so Update can't start a second volley while one is still pending.
             if (Ship == 3) StartCoroutine(FireBullets3());
-            bFire = true;
         }
     }
 

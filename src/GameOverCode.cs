@@ -5,6 +5,8 @@ using System.Collections;
 public class GameOverCode : MonoBehaviour {
     private bool bCalled = false;
     private bool bScores = false;
+    // Address of the high score server; the name, score and level are added to it.
+    public string HighScoreUrl = "http://highscores.example/stellar/HighScores/AddScores.php";
 
     public GameOverCode() {
     }
@@ -299,7 +301,7 @@ public class GameOverCode : MonoBehaviour {
         }
 
         string wNombre = PlayerPrefs.GetString("PlayerName"), 
-            url = "http://highscores.example/stellar/HighScores/AddScores.php?Nombre=" + WWW.EscapeURL(wNombre) + "&Score=" + PlayerPrefs.GetInt("TempScore") + "&Level=" + PlayerPrefs.GetInt("TempLevel");
+            url = HighScoreUrl + "?Nombre=" + WWW.EscapeURL(wNombre) + "&Score=" + PlayerPrefs.GetInt("TempScore") + "&Level=" + PlayerPrefs.GetInt("TempLevel");
             WWW wwwSend = new WWW(url);
         yield return(wwwSend);
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// Ship picker; CurrentShip ranges 1 to 3 and is read from PlayerPrefs key PlayerShip.
+/// Ship picker; CurrentShip ranges 1 to 3 and is read from and stored under PlayerPrefs key PlayerShip.
 /// </summary>
 [Serializable]
 public class PlayerShipSelect : MonoBehaviour
@@ -77,6 +77,7 @@ public class PlayerShipSelect : MonoBehaviour
 
     public virtual void ChangeShip()
     {
+        PlayerPrefs.SetInt("PlayerShip", CurrentShip);
         if (CurrentShip == 1)
         {
             PlayerCube.renderer.material.mainTexture = Ship1;

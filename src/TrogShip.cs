@@ -96,13 +96,13 @@ public class TrogShip : MonoBehaviour
     	// bFire keeps Update from starting another volley until it is cleared.
     	if(!GetComponent<ActiveInfo>().Inactive && counter > fireRate && bAttack && !bFire)
     	{	
+    		bFire = true;
     		if (Ship == 1)
     			FireBulletShip1();
     		if (Ship == 2)
     			StartCoroutine(FireBulletShip2());
 			if(Ship == 3)
 				FireBullets3();
-			bFire = true;
     	}
     }
     
@@ -140,6 +140,8 @@ public class TrogShip : MonoBehaviour
 		instantiatedProjectile2.AddComponent("BulletDamage");
 		instantiatedProjectile2.GetComponent<BulletDamage>().Damage = 3;
 		audio.PlayOneShot(FireSound);	
+		counter = 0;
+		bFire = false;
 	}
 
 	public virtual IEnumerator FireBulletShip2 () {
@@ -168,6 +170,8 @@ public class TrogShip : MonoBehaviour
 		instantiatedProjectile4.AddComponent("BulletDamage");
 		instantiatedProjectile4.GetComponent<BulletDamage>().Damage = 3;
 		audio.PlayOneShot(FireSound);
+		counter = 0;
+		bFire = false;
 	}
 
 	public virtual void hit (int damage) {

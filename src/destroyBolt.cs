@@ -8,6 +8,7 @@ public class destroyBolt : MonoBehaviour {
 	public float DestroyBolt;
 
 	public virtual void Start () {
+		StartCoroutine(CallDestroy());
 	}
 
 	public virtual void Update () {

@@ -83,12 +83,13 @@ public class shiphealth : MonoBehaviour
 		RedHalo.active = false;
 		halo = GetComponent("Halo");
 		((object) halo).GetType().GetProperty("enabled").SetValue(((object) halo), false, null);
-		// A stored lives value of 0 is read as a fresh game and reset to 3. The same thing happens
-		// to a game saved with 0 lives left after game over.
+		// A stored lives value of 0 is read as a fresh game: lives reset to 3 and score to 0. The
+		// same thing happens to a game saved with 0 lives left after game over.
 		MaxLives = PlayerPrefs.GetInt("TempLives");
 		if (MaxLives == 0)
 		{
 			PlayerPrefs.SetInt("TempLives", 3);
+			PlayerPrefs.SetInt("TempScore", 0);
 			PlayerPrefs.Save();
 			MaxLives = 3;
 		}

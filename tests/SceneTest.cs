@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's scene, time, input and PlayerPrefs are static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Does the host's part: every test starts from an empty scene, time 0, no input and no PlayerPrefs.
+public abstract class SceneTest
+{
+    protected const float Step = 0.02f;
+
+    protected SceneTest()
+    {
+        Host.Clear();
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(1);
+    }
+
+    // Runs frames for the given time, or until a level is asked for: the host would then load it.
+    protected static void Run(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / Step) && Host.LevelAsked == null; i++) Host.Frame(Step);
+    }
+
+    protected static GameObject Make(string name, GameObject parent = null)
+    {
+        GameObject made = new GameObject(name);
+        if (parent != null) made.transform.parent = parent.transform;
+        return made;
+    }
+
+    protected static GameObject Rendered(string name, GameObject parent = null)
+    {
+        GameObject made = Make(name, parent);
+        made.AddComponent<Renderer>();
+        return made;
+    }
+
+    protected static T[] Blanks<T>(string name, int count) where T : UnityEngine.Object, new()
+    {
+        return Enumerable.Range(1, count).Select(i => new T { name = name + i }).ToArray();
+    }
+
+    // A button at screen x to x + 100, y 100 to 150, with its textures and sounds set.
+    protected static GameObject Button(string script, float x = 100)
+    {
+        GameObject button = Make(script);
+        button.AddComponent<GUITexture>().pixelInset = new Rect(x, 100, 100, 50);
+        button.AddComponent<AudioSource>();
+        Component code = button.AddComponent(script);
+        foreach (string field in new[] { "NormalButton", "PressedButton" })
+            code.GetType().GetField(field).SetValue(code, new Texture { name = field });
+        foreach (string field in new[] { "OverSound", "ClickSound" })
+            code.GetType().GetField(field)?.SetValue(code, new AudioClip { name = field });
+        return button;
+    }
+
+    protected static void Click(float x = 100)
+    {
+        Input.mousePosition = new Vector3(x + 10, 110, 0);
+        Input.mouseDown = true;
+        Host.Frame(Step);
+    }
+
+    protected static object Field(object target, string name)
+    {
+        return target.GetType().GetField(name).GetValue(target);
+    }
+}

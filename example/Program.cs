@@ -73,6 +73,7 @@ public static class Program
         GameObject explosion = Host.Prefab(Make("explosion"));
         GameObject sparks = Host.Prefab(Make("sparks"));
         GameObject orb = Body("orb", "orb", 0.3f);
+        orb.rigidbody.drag = 1;
         orb.AddComponent<experience>();
         Host.Prefab(orb);
         GameObject enemyBullet = Body("enemybullet", "enemybullet", 0.2f);

@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public Vector3 angularVelocity;
+        // Slows the body by this fraction of its velocity each second.
+        public float drag;
         internal Vector3 force;
 
         // A force acts over the next frame on a body of mass 1.

@@ -70,7 +70,7 @@ namespace UnityEngine
             scene = scene.Where(Alive).ToList();
             foreach (Rigidbody body in scene.Select(g => g.rigidbody).Where(b => b != null))
             {
-                body.velocity = body.velocity + body.force * dt;
+                body.velocity = (body.velocity + body.force * dt) * Math.Max(0, 1 - body.drag * dt);
                 body.force = Vector3.zero;
                 body.transform.position = body.transform.position + body.velocity * dt;
             }

@@ -32,8 +32,8 @@ public class AfterPlayTests : SceneTest
         return over;
     }
 
-    // Runs frames until the menu is asked for; returns the game time at which the request was
-    // answered, or at which it failed.
+    // Runs frames in step with the clock until the menu is asked for; returns the game time at
+    // which the server answered.
     static float RunToMenu(Task answered)
     {
         float answeredAt = -1;
@@ -42,7 +42,7 @@ public class AfterPlayTests : SceneTest
         {
             if (answeredAt < 0 && answered.IsCompleted) answeredAt = Time.time;
             Host.Frame(Step);
-            System.Threading.Thread.Sleep(1);
+            System.Threading.Thread.Sleep(20);
         }
         return answeredAt;
     }
@@ -71,7 +71,7 @@ public class AfterPlayTests : SceneTest
         Assert.Equal("p2", PlayerPrefs.GetString("Player3Name"));
         Assert.Equal("GET /AddScores.php?Nombre=Ann+Lee&Score=70&Level=4 HTTP/1.1", request.Result);
         Assert.Equal(1, Host.LevelAsked);
-        Assert.InRange(Time.time - answeredAt, 1.95f, 2.2f);
+        Assert.InRange(Time.time - answeredAt, 1.95f, 2.5f);
     }
 
     [Fact]

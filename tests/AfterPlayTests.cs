@@ -85,7 +85,7 @@ public class AfterPlayTests : SceneTest
         GameOver("http://127.0.0.1:" + port + "/AddScores.php", 10);
         RunToMenu(Task.CompletedTask);
         Assert.Equal(1, Host.LevelAsked);
-        Assert.True(Time.time >= 2);
+        Assert.InRange(Time.time, 2, 2.5f);
         Assert.Equal(new[] { 100, 90, 80, 70, 60, 50, 40, 30, 20, 10 }, Scores());
     }
 

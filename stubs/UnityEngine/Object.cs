@@ -140,8 +140,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+        public string tag { get { return gameObject.tag; } }
+        public override string name { get { return gameObject.name; } }
         public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
         public Renderer renderer { get { return gameObject.renderer; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
@@ -153,8 +153,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-        public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
-        public Component[] GetComponentsInChildren(Type type) { return gameObject.GetComponentsInChildren(type); }
 
         public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {

@@ -195,6 +195,24 @@ public class PlayTests : SceneTest
         Assert.True(seen > 0);
     }
 
+    [Theory]
+    [InlineData(1, false)]
+    [InlineData(6, true)]
+    public void TheSecondSetOfAsteroidsComesFromLevel6(int level, bool secondSet)
+    {
+        spawner.enabled = true;
+        spawner.Level = level;
+        health.bGodMode = true;
+        bool seen = false;
+        for (int i = 0; i < 60; i++)
+        {
+            Run(1);
+            seen |= GameObject.FindGameObjectsWithTag("enemy").Any(e => !e.GetComponent<ActiveInfo>().Inactive
+                && e.name.StartsWith("asteroid") && int.Parse(e.name.Substring(8)) > 5);
+        }
+        Assert.Equal(secondSet, seen);
+    }
+
     [Fact]
     public void AnEnemyMovesInFiresEveryFireRateAndIsParkedPastTheLeftEdge()
     {

@@ -98,7 +98,7 @@ namespace UnityEngine
                     if (a.rigidbody == null && b.rigidbody == null) continue;
                     if ((a.transform.position - b.transform.position).magnitude >= a.radius + b.radius) continue;
                     now.Add((a, b));
-                    if (touching.Contains((a, b))) continue;
+                    if (touching.Contains((a, b)) || !a.enabled || !b.enabled) continue;
                     if (Alive(a.gameObject)) Deliver(a.gameObject, "OnTriggerEnter", b);
                     if (Alive(b.gameObject)) Deliver(b.gameObject, "OnTriggerEnter", a);
                 }

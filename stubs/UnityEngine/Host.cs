@@ -23,6 +23,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> handlers = new Dictionary<(Type, string, bool), MethodInfo>();
         static int frameCount;
 
         // The level that the scripts last asked for (Application.LoadLevel): an int or a name.
@@ -125,10 +126,14 @@ namespace UnityEngine
 
         static bool Call(MonoBehaviour b, string method, object value)
         {
-            MethodInfo[] found = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                .Where(m => m.Name == method && m.GetParameters().Length <= 1).ToArray();
-            MethodInfo target = found.FirstOrDefault(m => m.GetParameters().Length == (value == null ? 0 : 1))
-                ?? found.FirstOrDefault(m => m.GetParameters().Length == 0);
+            (Type, string, bool) key = (b.GetType(), method, value == null);
+            if (!handlers.TryGetValue(key, out MethodInfo target))
+            {
+                MethodInfo[] found = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(m => m.Name == method && m.GetParameters().Length <= 1).ToArray();
+                handlers[key] = target = found.FirstOrDefault(m => m.GetParameters().Length == (value == null ? 0 : 1))
+                    ?? found.FirstOrDefault(m => m.GetParameters().Length == 0);
+            }
             if (target == null) return false;
             object[] args = target.GetParameters().Length == 0 ? null : new[] { value };
             object result = target.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);

@@ -43,7 +43,7 @@ public static class Program
             health.MaxLives, health.PlayerHealth, health.PlayerShield, enemies));
     }
 
-    static GameObject Make(string name, GameObject parent = null, float x = 0, float z = 0)
+    public static GameObject Make(string name, GameObject parent = null, float x = 0, float z = 0)
     {
         GameObject made = new GameObject(name);
         made.transform.position = new Vector3(x, 0, z);
@@ -53,7 +53,7 @@ public static class Program
 
     static T Blank<T>(string name) where T : UnityEngine.Object, new() { return new T { name = name }; }
 
-    static T[] Blanks<T>(string name, int count) where T : UnityEngine.Object, new()
+    public static T[] Blanks<T>(string name, int count) where T : UnityEngine.Object, new()
     {
         return Enumerable.Range(1, count).Select(i => Blank<T>(name + i)).ToArray();
     }

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // Jobs 27 and 28: the game over high score table and the unlocks.
 public class AfterPlayTests : SceneTest

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // Jobs 13 to 25: the play level, built as the example builds it, with the spawner held back so that
 // each test places the enemies it needs.

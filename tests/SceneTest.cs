@@ -1,7 +1,7 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // The stand-in's scene, time, input and PlayerPrefs are static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,23 +24,11 @@ public abstract class SceneTest
         for (int i = 0; i < Math.Round(seconds / Step) && Host.LevelAsked == null; i++) Host.Frame(Step);
     }
 
-    protected static GameObject Make(string name, GameObject parent = null)
-    {
-        GameObject made = new GameObject(name);
-        if (parent != null) made.transform.parent = parent.transform;
-        return made;
-    }
-
     protected static GameObject Rendered(string name, GameObject parent = null)
     {
         GameObject made = Make(name, parent);
         made.AddComponent<Renderer>();
         return made;
-    }
-
-    protected static T[] Blanks<T>(string name, int count) where T : UnityEngine.Object, new()
-    {
-        return Enumerable.Range(1, count).Select(i => new T { name = name + i }).ToArray();
     }
 
     // A button at screen x to x + 100, y 100 to 150, with its textures and sounds set.

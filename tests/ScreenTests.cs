@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 // Jobs 1 to 12 and 26: the screens around the play level.
 public class ScreenTests : SceneTest

@@ -157,10 +157,10 @@ public class PlayTests : SceneTest
         Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("bullet"), b => b.name == "bullet2");
     }
 
-    static int InPlay()
+    static GameObject[] InPlay()
     {
         return GameObject.FindGameObjectsWithTag("enemy").Concat(GameObject.FindGameObjectsWithTag("trap"))
-            .Count(e => !e.GetComponent<ActiveInfo>().Inactive);
+            .Where(e => !e.GetComponent<ActiveInfo>().Inactive).ToArray();
     }
 
     [Fact]
@@ -171,9 +171,9 @@ public class PlayTests : SceneTest
         Assert.Equal(48, Count("enemy"));
         Assert.Equal(2, Count("trap"));
         Run(1.9f);
-        Assert.Equal(0, InPlay());
+        Assert.Empty(InPlay());
         Run(0.2f);
-        Assert.Equal(1, InPlay());
+        Assert.Single(InPlay());
         spawner.UpdateLevel();
         Assert.Equal(2, spawner.Level);
     }
@@ -183,13 +183,12 @@ public class PlayTests : SceneTest
     {
         spawner.enabled = true;
         player.GetComponent<experiencemanager>().bBoss = true;
-        player.GetComponent<shiphealth>().bGodMode = true;
+        health.bGodMode = true;
         int seen = 0;
         for (int i = 0; i < 30; i++)
         {
             Run(1);
-            GameObject[] active = GameObject.FindGameObjectsWithTag("enemy").Concat(GameObject.FindGameObjectsWithTag("trap"))
-                .Where(e => !e.GetComponent<ActiveInfo>().Inactive).ToArray();
+            GameObject[] active = InPlay();
             Assert.All(active, e => Assert.NotNull(e.GetComponent<asteroid>()));
             seen += active.Length;
         }
@@ -208,8 +207,7 @@ public class PlayTests : SceneTest
         for (int i = 0; i < 60; i++)
         {
             Run(1);
-            seen |= GameObject.FindGameObjectsWithTag("enemy").Any(e => !e.GetComponent<ActiveInfo>().Inactive
-                && e.name.StartsWith("asteroid") && int.Parse(e.name.Substring(8)) > 5);
+            seen |= InPlay().Any(e => e.name.StartsWith("asteroid") && int.Parse(e.name.Substring(8)) > 5);
         }
         Assert.Equal(secondSet, seen);
     }

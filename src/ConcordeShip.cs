@@ -55,7 +55,6 @@ public class ConcordeShip : MonoBehaviour
 
     public virtual void StopMoving()
     {
-        RemoveOutline();
         GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
         GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
     }

@@ -42,8 +42,8 @@ public class HUD_ShieldBar : MonoBehaviour
 
 	public void Update()
 	{
-		// Shield values above 96 show the full bar; each band below is about five points wide.
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 96)
+		// Shield values above 95 show the full bar; each band below is five points wide.
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 95)
 		{
 			wShield.texture = Shield100;
 		}
@@ -53,7 +53,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield95;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 86 && wPlayer.GetComponent<shiphealth>().PlayerShield < 91)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 85 && wPlayer.GetComponent<shiphealth>().PlayerShield < 91)
 		{
 			wShield.texture = Shield90;
 		}
@@ -61,7 +61,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield85;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 76 && wPlayer.GetComponent<shiphealth>().PlayerShield < 81)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 75 && wPlayer.GetComponent<shiphealth>().PlayerShield < 81)
 		{
 			wShield.texture = Shield80;
 		}
@@ -69,7 +69,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield75;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 66 && wPlayer.GetComponent<shiphealth>().PlayerShield < 71)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 65 && wPlayer.GetComponent<shiphealth>().PlayerShield < 71)
 		{
 			wShield.texture = Shield70;
 		}
@@ -77,7 +77,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield65;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 56 && wPlayer.GetComponent<shiphealth>().PlayerShield < 61)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 55 && wPlayer.GetComponent<shiphealth>().PlayerShield < 61)
 		{
 			wShield.texture = Shield60;
 		}
@@ -85,7 +85,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield55;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 46 && wPlayer.GetComponent<shiphealth>().PlayerShield < 51)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 45 && wPlayer.GetComponent<shiphealth>().PlayerShield < 51)
 		{
 			wShield.texture = Shield50;
 		}
@@ -93,7 +93,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield45;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 36 && wPlayer.GetComponent<shiphealth>().PlayerShield < 41)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 35 && wPlayer.GetComponent<shiphealth>().PlayerShield < 41)
 		{
 			wShield.texture = Shield40;
 		}
@@ -101,7 +101,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield35;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 26 && wPlayer.GetComponent<shiphealth>().PlayerShield < 31)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 25 && wPlayer.GetComponent<shiphealth>().PlayerShield < 31)
 		{
 			wShield.texture = Shield30;
 		}
@@ -109,7 +109,7 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield25;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 16 && wPlayer.GetComponent<shiphealth>().PlayerShield < 21)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 15 && wPlayer.GetComponent<shiphealth>().PlayerShield < 21)
 		{
 			wShield.texture = Shield20;
 		}
@@ -117,11 +117,11 @@ public class HUD_ShieldBar : MonoBehaviour
 		{
 			wShield.texture = Shield15;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 6 && wPlayer.GetComponent<shiphealth>().PlayerShield < 11)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 5 && wPlayer.GetComponent<shiphealth>().PlayerShield < 11)
 		{
 			wShield.texture = Shield10;
 		}
-		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 1 && wPlayer.GetComponent<shiphealth>().PlayerShield < 6)
+		if (wPlayer.GetComponent<shiphealth>().PlayerShield > 0 && wPlayer.GetComponent<shiphealth>().PlayerShield < 6)
 		{
 			wShield.texture = Shield05;
 		}

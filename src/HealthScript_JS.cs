@@ -143,7 +143,7 @@ public class HealthScript_JS : MonoBehaviour
 				wHealth.renderer.material.mainTexture = aTexture[1];
 				bSet = true;
 			}
-			if (health * 100 / MaxHealth > 0 && health * 100 / MaxHealth < 9)
+			if (health * 100 / MaxHealth > 0 && health * 100 / MaxHealth < 10)
 			{
 				wHealth.renderer.material.mainTexture = aTexture[0];
 				bSet = true;

@@ -305,6 +305,7 @@ public class shiphealth : MonoBehaviour
 						PlayerPrefs.SetInt("TempScore", ((ScoreManager) gameObject.GetComponent(typeof(ScoreManager))).wScore);
 						PlayerPrefs.SetInt("TempLevel", ((experiencemanager) gameObject.GetComponent(typeof(experiencemanager))).level);
 						PlayerPrefs.Save();
+						collider.enabled = false;
 						Application.LoadLevel(6);
 					}
 				}

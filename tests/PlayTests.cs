@@ -248,6 +248,18 @@ public class PlayTests : SceneTest
         Assert.True(ship.transform.position.x < x);
     }
 
+    [Fact]
+    public void AFrozenConcordeShipKeepsItsOutlineUntilItMovesAgain()
+    {
+        GameObject ship = Enemy(12, 5);
+        Material model = GameObject.Find("SpaceShuttle002").renderer.material;
+        ship.SendMessage("Freeze", 2);
+        Run(1.9f);
+        Assert.Equal(0.005f, model.GetFloat("_Outline"));
+        Run(0.2f);
+        Assert.Equal(0, model.GetFloat("_Outline"));
+    }
+
     [Theory]
     [InlineData(6)]
     [InlineData(11)]
@@ -352,11 +364,12 @@ public class PlayTests : SceneTest
     }
 
     [Fact]
-    public void TheLastLifeLoadsTheGameOver()
+    public void TheLastLifeLostToAVolleyLoadsTheGameOverAndIsCountedOnce()
     {
         PlayerPrefs.SetInt("TempLives", 1);
         Host.Frame(Step);
         health.PlayerHealth = 1;
+        Touching<BulletDamage>("enemybullet").Damage = 5;
         Touching<BulletDamage>("enemybullet").Damage = 5;
         Meet();
         Assert.Equal(6, Host.LevelAsked);
@@ -515,9 +528,9 @@ public class PlayTests : SceneTest
     public void TheHudFollowsTheShieldTheLivesAndAnEnemysHealth()
     {
         Host.Frame(Step);
-        health.PlayerShield = 93;
+        health.PlayerShield = 86;
         Host.Frame(Step);
-        Assert.Equal("Shield95", GameObject.Find("shieldbar").GetComponent<GUITexture>().texture.name);
+        Assert.Equal("Shield90", GameObject.Find("shieldbar").GetComponent<GUITexture>().texture.name);
         health.PlayerShield = 0;
         Host.Frame(Step);
         Assert.Equal("Shield00", GameObject.Find("shieldbar").GetComponent<GUITexture>().texture.name);
@@ -528,10 +541,11 @@ public class PlayTests : SceneTest
         healthBar.iEnemy = 1;
         healthBar.aTexture = Blanks<Texture>("bar", 12);
         ship.GetComponent<ActiveInfo>().Inactive = false;
+        ship.GetComponent<enemyship>().health = 11;
         Host.Frame(Step);
         Assert.Same(healthBar.aTexture[11], bar.renderer.material.mainTexture);
-        ship.SendMessage("hit", 2);
+        ship.SendMessage("hit", 10);
         Host.Frame(Step);
-        Assert.Same(healthBar.aTexture[5], bar.renderer.material.mainTexture);
+        Assert.Same(healthBar.aTexture[0], bar.renderer.material.mainTexture);
     }
 }

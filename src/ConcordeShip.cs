@@ -208,24 +208,27 @@ public class ConcordeShip : MonoBehaviour
                 wPlayer.GetComponent<EnemyExplosions>().DoExplosion();
                 wPlayer.GetComponent("SteamGoalsUnlocks").SendMessage("SumaNaves");
                 wPlayer.GetComponent<ScoreManager>().wScore = wPlayer.GetComponent<ScoreManager>().wScore + DeathPoints;
+                // onDeath uses expDrop up, one per orb; it is set back for the ship's next life.
+                int wDrop = expDrop;
                 onDeath();
+                expDrop = wDrop;
             }
         }
     }
 
     public virtual IEnumerator MakeSparks(Vector3 SparkLocation)
     {
-        // bChispa limits sparks to one while a previous call's 0.25 s window is open. Every call
-        // clears the flag when its own wait ends.
+        // bChispa limits sparks to one while a previous call's 0.25 s window is open. Only the call
+        // that set the flag clears it, when its own wait ends.
         if (!(bChispa))
         {
             bChispa = true;
             // The spark effect gets a random spin around its vertical axis so repeated hits look
             // different.
             Instantiate(HitSparks, SparkLocation, Quaternion.Euler(-90, Random.Range(-180, 180), 0));
+            yield return new WaitForSeconds(.25f);
+            bChispa = false;
         }
-        yield return new WaitForSeconds(.25f);
-        bChispa = false;
     }
 
     public virtual void onDeath()
@@ -296,9 +299,9 @@ public class ConcordeShip : MonoBehaviour
     {
         if (Ship == 1)
         {
-            // GameObject.Find returns one scene object with this name. The outline is set on that
-            // object's renderers, not looked up from this component's own children.
-            Component[] rends = GameObject.Find("twin_reactor").GetComponentsInChildren(typeof(Renderer));
+            // The model is this ship's own child of that name, so other ships of the same type
+            // keep their outline.
+            Component[] rends = transform.Find("twin_reactor").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {
@@ -310,7 +313,7 @@ public class ConcordeShip : MonoBehaviour
         }
         if (Ship == 2)
         {
-            Component[] rends = GameObject.Find("SpaceFighter").GetComponentsInChildren(typeof(Renderer));
+            Component[] rends = transform.Find("SpaceFighter").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {
@@ -320,7 +323,7 @@ public class ConcordeShip : MonoBehaviour
         }
         if (Ship == 3)
         {
-            Component[] rends = GameObject.Find("SpaceShuttle002").GetComponentsInChildren(typeof(Renderer));
+            Component[] rends = transform.Find("SpaceShuttle002").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {
@@ -338,7 +341,7 @@ public class ConcordeShip : MonoBehaviour
     {
         if (Ship == 1)
         {
-            Component[] rends = GameObject.Find("twin_reactor").GetComponentsInChildren(typeof(Renderer));
+            Component[] rends = transform.Find("twin_reactor").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {
@@ -349,7 +352,7 @@ public class ConcordeShip : MonoBehaviour
         }
         if (Ship == 2)
         {
-            Component[] rends = GameObject.Find("SpaceFighter").GetComponentsInChildren(typeof(Renderer));
+            Component[] rends = transform.Find("SpaceFighter").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {
@@ -359,7 +362,7 @@ public class ConcordeShip : MonoBehaviour
         }
         if (Ship == 3)
         {
-            Component[] rends = GameObject.Find("SpaceShuttle002").GetComponentsInChildren(typeof(Renderer));
+            Component[] rends = transform.Find("SpaceShuttle002").GetComponentsInChildren(typeof(Renderer));
 
             foreach (Renderer rend in rends)
             {

@@ -307,6 +307,7 @@ public class GameOverCode : MonoBehaviour {
 
         if (!string.IsNullOrEmpty(wwwSend.error))
             Debug.Log("WWW Error: "+wwwSend.error);
+        wwwSend.Dispose();
         StartCoroutine_Auto(LoadMainMenu());
     }
 

@@ -46,8 +46,8 @@ public class NextPlayerCode : MonoBehaviour
                 }
             }
         }
-        // Mouse input is handled separately from touches and also drives the hover texture and
-        // sound.
+        // Mouse input also drives the hover texture and sound. A click that comes with a touch is
+        // that tap's own, already counted above.
         if (PushTexture.HitTest(Input.mousePosition))
         {
             PushTexture.texture = PressedButton;
@@ -58,7 +58,7 @@ public class NextPlayerCode : MonoBehaviour
                 bOverPlayed = true;
             }
 
-            if ((Input.GetMouseButtonDown(0)))
+            if ((Input.GetMouseButtonDown(0)) && touchArray.Length == 0)
             {
                 this.audio.PlayOneShot(ClickSound);
 

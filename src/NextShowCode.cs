@@ -56,8 +56,8 @@ public class NextShowCode : MonoBehaviour
             }
 
             // GetMouseButtonDown is true for one frame only, so a held button advances a single
-            // item.
-            if ((Input.GetMouseButtonDown(0)))
+            // item. A click that comes with a touch is that tap's own, already counted above.
+            if ((Input.GetMouseButtonDown(0)) && touchArray.Length == 0)
             {
                 this.audio.PlayOneShot(ClickSound);
                 ((enciclopedia_script)MainControl.GetComponent(typeof(enciclopedia_script))).NextItem();

@@ -368,20 +368,23 @@ public class SuperShips : MonoBehaviour {
 				// SumaNaves for the kill to be reported.
 				wPlayer.GetComponent("SteamGoalsUnlocks").SendMessage("SumaNaves");
 				wPlayer.GetComponent<ScoreManager> ().wScore += DeathPoints;
+				// onDeath uses expDrop up, one per orb; it is set back for the ship's next life.
+				int wDrop = expDrop;
 				onDeath ();
+				expDrop = wDrop;
 			}
 		}
 	}
 
 	public virtual IEnumerator MakeSparks (Vector3 SparkLocation) {
-		// While bChispa is set, further calls spawn no sparks. Every call clears it 0.25 s later,
-		// so overlapping calls can reopen it early.
+		// While bChispa is set, further calls spawn no sparks. The call that set it clears it 0.25 s
+		// later.
 		if (!bChispa) {
 			bChispa = true;
 			Instantiate (HitSparks, SparkLocation, Quaternion.Euler (new Vector3 (-90, Random.Range (-180, 180), 0)));
+			yield return new WaitForSeconds (0.25f);
+			bChispa = false;
 		}
-		yield return new WaitForSeconds (0.25f);
-		bChispa = false;
 	}
 
 	//remove the ship from play
@@ -390,7 +393,6 @@ public class SuperShips : MonoBehaviour {
 		// expDrop reaches 0. With expDrop = 3 that makes 3 orbs, then one explosion and a return
 		// to the pool.
 		Instantiate (expOrb, transform.position, Quaternion.Euler (new Vector3 (-90, 0, 0)));
-		// expDrop is not restored when the ship is pooled.
 		expDrop--;
 		if (expDrop <= 0) {
 			//plays the animation and sound
@@ -445,10 +447,9 @@ public class SuperShips : MonoBehaviour {
 	}
 
 	public virtual void CreateOutline () {
-		// Ships 1 to 3 outline every material of their own renderer. Ships 4 and 5 look up named
-		// meshes across the whole scene with GameObject.Find, which returns the first match found
-		// in the scene, not necessarily this ship's child. The names are case-sensitive: "mesh01"
-		// for ship 4 and "Mesh01" to "Mesh03" for ship 5.
+		// Ships 1 to 3 outline every material of their own renderer. Ships 4 and 5 look up their
+		// own child meshes by name. The names are case-sensitive: "mesh01" for ship 4 and "Mesh01"
+		// to "Mesh03" for ship 5.
 		if (Ship < 4) {
 			foreach (Material mat in gameObject.renderer.materials)
 				mat.SetFloat ("_Outline", 0.005f);
@@ -456,19 +457,19 @@ public class SuperShips : MonoBehaviour {
 		if (Ship == 4) {
 			// rend.material outlines only each renderer's first material, while ship 5 goes
 			// through all of them.
-			foreach (Renderer rend in GameObject.Find ("mesh01").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("mesh01").GetComponentsInChildren(typeof(Renderer)) )
 				rend.material.SetFloat ("_Outline", 0.005f);
 		}
 		if (Ship == 5) {
-			foreach (Renderer rend in GameObject.Find ("Mesh01").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh01").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0.005f);
 
-			foreach (Renderer rend in GameObject.Find ("Mesh02").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh02").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0.005f);
 
-			foreach (Renderer rend in GameObject.Find ("Mesh03").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh03").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0.005f);
 		}
@@ -480,19 +481,19 @@ public class SuperShips : MonoBehaviour {
 				mat.SetFloat ("_Outline", 0);
 		}
 		if (Ship == 4) {
-			foreach (Renderer rend in GameObject.Find ("mesh01").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("mesh01").GetComponentsInChildren(typeof(Renderer)) )
 				rend.material.SetFloat ("_Outline", 0);
 		}
 		if (Ship == 5) {
-			foreach (Renderer rend in GameObject.Find ("Mesh01").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh01").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0);
 
-			foreach (Renderer rend in GameObject.Find ("Mesh02").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh02").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0);
 
-			foreach (Renderer rend in GameObject.Find ("Mesh03").GetComponentsInChildren(typeof(Renderer)) )
+			foreach (Renderer rend in transform.Find ("Mesh03").GetComponentsInChildren(typeof(Renderer)) )
 				foreach (Material mat in rend.materials)
 					mat.SetFloat ("_Outline", 0);
 		}

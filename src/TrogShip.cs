@@ -189,7 +189,10 @@ public class TrogShip : MonoBehaviour
 				wPlayer.GetComponent<EnemyExplosions>().DoExplosion();
 				wPlayer.GetComponent("SteamGoalsUnlocks").SendMessage("SumaNaves");
 				wPlayer.GetComponent<ScoreManager>().wScore = wPlayer.GetComponent<ScoreManager>().wScore + DeathPoints;
+				// onDeath uses expDrop up, one per orb; it is set back for the ship's next life.
+				int wDrop = expDrop;
 				onDeath();
+				expDrop = wDrop;
 			}
 		}
 	}
@@ -202,10 +205,9 @@ public class TrogShip : MonoBehaviour
     	{
     		bChispa = true;
     		Instantiate(HitSparks, SparkLocation, Quaternion.Euler(-90,Random.Range(-180,180),0));
+    		yield return new WaitForSeconds(0.25f);
+    		bChispa = false;
     	}
-
-    	yield return new WaitForSeconds(0.25f);
-    	bChispa = false;
     }
 
     /// <summary>
@@ -271,14 +273,13 @@ public class TrogShip : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The target is found by name with GameObject.Find, so the outline goes on the first object
-	/// with that name, not necessarily on this instance. Ship 1 sets every material on each
-	/// renderer; ships 2 and 3 set only the first material on each.
+	/// The target is this ship's own child of that name, not another ship of the same type. Ship 1
+	/// sets every material on each renderer; ships 2 and 3 set only the first material on each.
 	/// </summary>
 	public virtual void CreateOutline () {
 		if(Ship == 1)
 		{
-			Component[] renderers = GameObject.Find("DragonFighter").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("DragonFighter").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers){
 				Material[] materials = i.materials;
 				for( var j = 0; j < materials.Length; j++)
@@ -287,14 +288,14 @@ public class TrogShip : MonoBehaviour
 		}
 		if(Ship == 2)
 		{
-			Component[] renderers = GameObject.Find("FighterX").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("FighterX").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers)
 						i.material.SetFloat ("_Outline", .005f);
 
 		}
 		if(Ship == 3)
 		{
-			Component[] renderers = GameObject.Find("CobraFighter").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("CobraFighter").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers)
 						i.material.SetFloat ("_Outline", .005f);
 		}
@@ -303,7 +304,7 @@ public class TrogShip : MonoBehaviour
 	public virtual void RemoveOutline () {
 		if(Ship == 1)
 		{
-			Component[] renderers = GameObject.Find("DragonFighter").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("DragonFighter").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers){
 				Material[] materials = i.materials;
 				for( var j = 0; j < materials.Length; j++)
@@ -312,14 +313,14 @@ public class TrogShip : MonoBehaviour
 		}
 		if(Ship == 2)
 		{
-			Component[] renderers = GameObject.Find("FighterX").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("FighterX").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers)
 						i.material.SetFloat ("_Outline", 0);
 
 		}
 		if(Ship == 3)
 		{
-			Component[] renderers = GameObject.Find("CobraFighter").GetComponentsInChildren(typeof(Renderer));
+			Component[] renderers = transform.Find("CobraFighter").GetComponentsInChildren(typeof(Renderer));
 			foreach(Renderer i in renderers)
 						i.material.SetFloat ("_Outline", 0);
 		}

@@ -22,7 +22,8 @@ public class credits_next : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		// A touch and a mouse click in the same frame would each advance the page.
+		// A touch screen also reports its tap as a mouse click, so the click counts only when no
+		// touch came with it.
 		bool bHit=false;
 		Touch[] touches = Input.touches;
 		
@@ -51,7 +52,7 @@ public class credits_next : MonoBehaviour {
 				bOverPlayed = true;
 			}
 			
-			if(Input.GetMouseButtonDown(0))
+			if(Input.GetMouseButtonDown(0) && touches.Length == 0)
 			{
 				audio.PlayOneShot(ClickSound);
 				((credits_control_script)(MainControl.GetComponent(typeof(credits_control_script)))).NextTeam();				

@@ -170,7 +170,10 @@ public class enemyship : MonoBehaviour
 			((ScoreManager)wPlayer.GetComponent(typeof(ScoreManager))).wScore = ((ScoreManager)wPlayer.GetComponent(typeof(ScoreManager))).wScore + DeathPoints;
 			wPlayer.GetComponent("SteamGoalsUnlocks").SendMessage("SumaNaves");
 			((EnemyExplosions)wPlayer.GetComponent(typeof(EnemyExplosions))).DoExplosion();
+			// onDeath uses expDrop up, one per orb; it is set back for the ship's next life.
+			int wDrop = expDrop;
 			onDeath();
+			expDrop = wDrop;
 		}
 	}
 
@@ -221,13 +224,13 @@ public class enemyship : MonoBehaviour
 		// 0.005 is the _Outline width shown while frozen or silenced, and RemoveOutline writes 0.
 		if (ShipModel == 1)
 		{
-			GameObject.Find("AIRSHIP").renderer.material.SetFloat("_Outline", 0.005f);
+			transform.Find("AIRSHIP").renderer.material.SetFloat("_Outline", 0.005f);
 		}
 		if (ShipModel != 2)
 		{
 			return;
 		}
-		var componentsInChildren = GameObject.Find("pankuil").GetComponentsInChildren(typeof(Renderer));
+		var componentsInChildren = transform.Find("pankuil").GetComponentsInChildren(typeof(Renderer));
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			UnityEngine.Debug.Log("mandinga fria");
@@ -239,13 +242,13 @@ public class enemyship : MonoBehaviour
 	{
 		if (ShipModel == 1)
 		{
-			GameObject.Find("AIRSHIP").renderer.material.SetFloat("_Outline", 0f);
+			transform.Find("AIRSHIP").renderer.material.SetFloat("_Outline", 0f);
 		}
 		if (ShipModel != 2)
 		{
 			return;
 		}
-		var componentsInChildren2 = GameObject.Find("pankuil").GetComponentsInChildren(typeof(Renderer));
+		var componentsInChildren2 = transform.Find("pankuil").GetComponentsInChildren(typeof(Renderer));
 		for (int i = 0; i < componentsInChildren2.Length; i++)
 		{
 			((Renderer)componentsInChildren2[i]).material.SetFloat("_Outline", 0f);
@@ -254,14 +257,14 @@ public class enemyship : MonoBehaviour
 
 	public virtual IEnumerator MakeSparks(Vector3 SparkLocation)
 	{
-		// At most one spark spawns until a pending 0.25 s wait clears the flag.
+		// At most one spark spawns until the 0.25 s wait of the call that spawned it clears the flag.
 		if (!bChispa)
 		{
 			bChispa = true;
 			UnityEngine.Object.Instantiate(HitSparks, SparkLocation, Quaternion.Euler(-90f, UnityEngine.Random.Range(-180, 180), 0f));
+			yield return new WaitForSeconds(0.25f);
+			bChispa = false;
 		}
-		yield return new WaitForSeconds(0.25f);
-		bChispa = false;
 	}
 
 	public virtual void onDeath()

@@ -73,6 +73,7 @@ public class shiphealth : MonoBehaviour
 	bool bPainfull;
 	bool bPainfull2;
 	int HealthLeech;
+	IEnumerator TrapTimer;
 	public int ExtraPower;
 	#endregion
 	
@@ -336,7 +337,8 @@ public class shiphealth : MonoBehaviour
 			((Trap_Code) other.gameObject.GetComponent(typeof(Trap_Code))).RemovePickup();
 			RedHalo.active = true;
 			// The trap lasts 15 seconds whatever the trap number, then the speed is set to 12.
-			StartCoroutine(DeactivateTrap());
+			TrapTimer = DeactivateTrap();
+			StartCoroutine(TrapTimer);
 		}
 		// A new extra power is taken only while ExtraPower is 0; nothing in this class sets it
 		// back.
@@ -372,11 +374,13 @@ public class shiphealth : MonoBehaviour
 		{
 			if (!bGodMode)
 			{
-				// A god-mode pickup clears only the damage traps 1 and 2. Speed and weapon traps
-				// stay until DeactivateTrap runs.
+				// A god-mode pickup clears only the damage traps 1 and 2, and stops their timer so
+				// that it can't end a later trap early. Speed and weapon traps stay until
+				// DeactivateTrap runs.
 				if (trap == 1 
 					|| trap == 2)
 				{
+					StopCoroutine(TrapTimer);
 					trap = 0;
 					((playercontrols) GetComponent(typeof(playercontrols))).trap = trap;
 					RedHalo.active = false;

@@ -248,14 +248,20 @@ public class PlayTests : SceneTest
         Assert.True(ship.transform.position.x < x);
     }
 
-    [Fact]
-    public void AFrozenConcordeShipKeepsItsOutlineUntilItMovesAgain()
+    [Theory]
+    [InlineData(3, "AIRSHIP")]
+    [InlineData(12, "SpaceShuttle002")]
+    [InlineData(5, "DragonFighter")]
+    [InlineData(24, "mesh01")]
+    public void AFrozenShipOutlinesItsOwnModelUntilItMovesAgain(int prefab, string modelName)
     {
-        GameObject ship = Enemy(12, 5);
-        Material model = GameObject.Find("SpaceShuttle002").renderer.material;
+        GameObject other = Enemy(prefab, 8);
+        GameObject ship = Enemy(prefab, 5);
+        Material model = ship.transform.Find(modelName).renderer.material;
         ship.SendMessage("Freeze", 2);
         Run(1.9f);
         Assert.Equal(0.005f, model.GetFloat("_Outline"));
+        Assert.Equal(0, other.transform.Find(modelName).renderer.material.GetFloat("_Outline"));
         Run(0.2f);
         Assert.Equal(0, model.GetFloat("_Outline"));
     }
@@ -292,6 +298,20 @@ public class PlayTests : SceneTest
         Assert.NotNull(GameObject.Find("explosion"));
         Assert.Equal(15, ship.transform.position.x);
         Assert.True(ship.GetComponent<ActiveInfo>().Inactive);
+    }
+
+    [Theory]
+    [InlineData(3)]
+    [InlineData(6)]
+    [InlineData(5)]
+    [InlineData(21)]
+    public void AShipUsedAgainDropsAllItsOrbsAgain(int prefab)
+    {
+        GameObject ship = Enemy(prefab, 0);
+        ship.SendMessage("hit", 4);
+        ship.SendMessage("StartMoving", false);
+        ship.SendMessage("hit", 4);
+        Assert.Equal(6, Count("orb"));
     }
 
     [Fact]

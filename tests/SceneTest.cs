@@ -52,6 +52,13 @@ public abstract class SceneTest
         Host.Frame(Step);
     }
 
+    // A tap on a touch screen, which also reports it as a mouse click at the same place.
+    protected static void Tap(float x = 100)
+    {
+        Input.touches = new[] { new Touch { position = new Vector2(x + 10, 110), phase = TouchPhase.Began } };
+        Click(x);
+    }
+
     protected static object Field(object target, string name)
     {
         return target.GetType().GetField(name).GetValue(target);

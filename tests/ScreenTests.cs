@@ -147,7 +147,9 @@ public class ScreenTests : SceneTest
         Button("PlayerShipButtonCode", 300);
         Host.Frame(Step);
         Assert.Same(select.Ship1, select.PlayerCube.renderer.material.mainTexture);
-        for (int i = 0; i < 3; i++) Click();
+        Tap();
+        Assert.Equal(2, select.CurrentShip);
+        for (int i = 0; i < 2; i++) Click();
         Assert.Equal(3, select.CurrentShip);
         Assert.Same(select.Ship3, select.PlayerCube.renderer.material.mainTexture);
         Click(300);
@@ -269,7 +271,7 @@ public class ScreenTests : SceneTest
         Assert.Same(book.slides[0], book.fondo.renderer.material.mainTexture);
         book.PreviousItem();
         Assert.Same(book.slides[22], book.fondo.renderer.material.mainTexture);
-        Click();
+        Tap();
         Assert.Same(book.slides[0], book.fondo.renderer.material.mainTexture);
         Click();
         Assert.Same(book.slides[1], book.fondo.renderer.material.mainTexture);
@@ -287,10 +289,14 @@ public class ScreenTests : SceneTest
         Button("credits_prev", 300).GetComponent<credits_prev>().MainControl = credits.gameObject;
         Host.Frame(Step);
         Assert.False(credits.izquierda.active);
-        for (int i = 0; i < 6; i++) Click();
+        Tap();
+        Assert.True(teams[1].active && !teams[2].active);
+        for (int i = 0; i < 5; i++) Click();
         Assert.Equal(new[] { false, false, false, false, false, true }, teams.Select(t => t.active));
         Assert.True(credits.izquierda.active && !credits.derecha.active);
-        for (int i = 0; i < 6; i++) Click(300);
+        Tap(300);
+        Assert.True(teams[4].active && !teams[3].active);
+        for (int i = 0; i < 5; i++) Click(300);
         Assert.Equal(new[] { true, false, false, false, false, false }, teams.Select(t => t.active));
         Assert.True(!credits.izquierda.active && credits.derecha.active);
     }

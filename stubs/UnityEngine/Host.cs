@@ -150,6 +150,8 @@ namespace UnityEngine
             Resume(r);
         }
 
+        internal static void StopRoutine(IEnumerator steps) { routines.RemoveAll(r => r.steps == steps); }
+
         static void Resume(Routine r)
         {
             if (!r.steps.MoveNext()) { routines.Remove(r); return; }

@@ -153,6 +153,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+        public Component[] GetComponentsInChildren(Type type) { return gameObject.GetComponentsInChildren(type); }
 
         public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
@@ -178,6 +179,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); }
         public void StartCoroutine_Auto(IEnumerator routine) { Host.StartRoutine(this, routine); }
+        public void StopCoroutine(IEnumerator routine) { Host.StopRoutine(routine); }
 
         internal override Component Copy()
         {
@@ -217,6 +219,9 @@ namespace UnityEngine
                 if (value != null) value.children.Add(this);
             }
         }
+
+        // A direct child with this name, or null.
+        public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
 
         public void Rotate(Vector3 eulers) { rotation = Quaternion.Euler(rotation.eulerAngles + eulers); }
 

@@ -109,7 +109,7 @@ namespace UnityEngine
     }
 
     // A GET of the url; a coroutine that yields it resumes once it is done.
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
         readonly Task<string> request;
@@ -120,6 +120,9 @@ namespace UnityEngine
         public string error { get { return request.IsCompleted ? request.Result : null; } }
 
         public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
+
+        // The stand-in keeps no response, so there is nothing to release.
+        public void Dispose() { }
 
         static async Task<string> Get(string url)
         {
